@@ -14,7 +14,7 @@ public class Level1Buttons2 : MonoBehaviour
         Escapee2.moveHorizontalAdder = 0;
         Escapee2.moveVerticalAdder = 0;
         Escapee2.jumpAvailable = false;
-        Requirements2.requirementsText.text = "Requirements: " + Requirements1.requirementsCounter.ToString() + "/4";
+        Requirements2.requirementsText.text = "Requirements: " + Requirements2.requirementsCounter.ToString() + "/4";
     }
 
     //Goes back to the main menu
@@ -26,7 +26,7 @@ public class Level1Buttons2 : MonoBehaviour
         Escapee2.moveHorizontalAdder = 0;
         Escapee2.moveVerticalAdder = 0;
         Escapee2.jumpAvailable = false;
-        Requirements2.requirementsText.text = "Requirements: " + Requirements1.requirementsCounter.ToString() + "/4";
+        Requirements2.requirementsText.text = "Requirements: " + Requirements2.requirementsCounter.ToString() + "/4";
     }
 
 }

@@ -14,7 +14,7 @@ public class Level1Buttons3 : MonoBehaviour
         Escapee3.moveHorizontalAdder = 0;
         Escapee3.moveVerticalAdder = 0;
         Escapee3.jumpAvailable = false;
-        Requirements3.requirementsText.text = "Requirements: " + Requirements1.requirementsCounter.ToString() + "/4";
+        Requirements3.requirementsText.text = "Requirements: " + Requirements3.requirementsCounter.ToString() + "/4";
     }
 
     //Goes back to the main menu
@@ -26,7 +26,7 @@ public class Level1Buttons3 : MonoBehaviour
         Escapee3.moveHorizontalAdder = 0;
         Escapee3.moveVerticalAdder = 0;
         Escapee3.jumpAvailable = false;
-        Requirements3.requirementsText.text = "Requirements: " + Requirements1.requirementsCounter.ToString() + "/4";
+        Requirements3.requirementsText.text = "Requirements: " + Requirements3.requirementsCounter.ToString() + "/4";
     }
 
 }

@@ -12,7 +12,7 @@ public class Level1StartButton3 : MonoBehaviour
         Escapee3.moveVerticalAdder = 0;
         Escapee3.LevelOneRequirementCounter = 0;
         Requirements3.requirementsCounter = 0;
-        Requirements3.requirementsText.text = "Requirements: " + Requirements2.requirementsCounter.ToString() + "/4";
+        Requirements3.requirementsText.text = "Requirements: " + Requirements3.requirementsCounter.ToString() + "/4";
         Escapee3.escapeeBody.gravityScale = 5;
         FirstLevelObject.SetActive(false);
     }
