@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using TMPro;
 
 //Plays Unity's part: opens the main menu, plays level N (1 to 4) to its end and prints what the scripts do.
 public static class Program
@@ -22,49 +21,49 @@ public static class Program
         int letters;
         do
         {
-            letters = Text("Story").Length;
+            letters = Scenes.Text("Story").Length;
             Scenes.Run(0.02f);
         }
-        while (Text("Story").Length > letters);
-        Show("Story typed out", letters + " letters, \"" + Text("Story").Split('\n')[0] + "\"");
+        while (Scenes.Text("Story").Length > letters);
+        Show("Story typed out", letters + " letters, \"" + Scenes.Text("Story").Split('\n')[0] + "\"");
 
         Scenes.Press("StartButton", "startGame");
-        Show("Start", Text("RequirementsText") + ", gravity " + Body().gravityScale + ", intro panel shown " + Shown("FirstLevelObject"));
+        Show("Start", Scenes.Text("RequirementsText") + ", gravity " + Scenes.Body().gravityScale + ", intro panel shown " + Scenes.Shown("FirstLevelObject"));
 
         if (level == 1)
         {
-            Show("Guards", "Enemy1 " + Body("Enemy1").velocity + ", Enemy2 " + Body("Enemy2").velocity);
+            Show("Guards", "Enemy1 " + Scenes.Body("Enemy1").velocity + ", Enemy2 " + Scenes.Body("Enemy2").velocity);
             Scenes.Touch("RightWall", Scenes.objects["Enemy1"]);
             Scenes.Touch("LeftWall", Scenes.objects["Enemy2"]);
             Scenes.Run(0.02f);
-            Show("Guards at their walls", "Enemy1 " + Body("Enemy1").velocity + ", Enemy2 " + Body("Enemy2").velocity);
+            Show("Guards at their walls", "Enemy1 " + Scenes.Body("Enemy1").velocity + ", Enemy2 " + Scenes.Body("Enemy2").velocity);
         }
 
         Scenes.Touch("FloorLandTouched");
         Scenes.Run(0.32f);
-        Show("Landed, 0.3 s on", "run bubble shown " + Shown("RunEscapeBubble") + ", scoring shown " + Shown("ScoringObject"));
+        Show("Landed, 0.3 s on", "run bubble shown " + Scenes.Shown("RunEscapeBubble") + ", scoring shown " + Scenes.Shown("ScoringObject"));
         Scenes.Run(3.7f);
-        Show("4 s on", "run bubble shown " + Shown("RunEscapeBubble") + ", starting portal shown " + Shown("StartingPortal")
-            + ", ending portal shown " + Shown("EndingPortal") + ", floor trigger shown " + Shown("FloorLandTouched"));
+        Show("4 s on", "run bubble shown " + Scenes.Shown("RunEscapeBubble") + ", starting portal shown " + Scenes.Shown("StartingPortal")
+            + ", ending portal shown " + Scenes.Shown("EndingPortal") + ", floor trigger shown " + Scenes.Shown("FloorLandTouched"));
 
         Input.SetAxis("Horizontal", -1f);
         Scenes.Run(0.02f);
-        Show("Walk left", "velocity " + Body().velocity + ", facing " + Scenes.player.transform.eulerAngles.y);
+        Show("Walk left", "velocity " + Scenes.Body().velocity + ", facing " + Scenes.player.transform.eulerAngles.y);
         Input.SetAxis("Horizontal", 1f);
         Scenes.Run(0.02f);
-        Show("Walk right", "velocity " + Body().velocity + ", facing " + Scenes.player.transform.eulerAngles.y);
+        Show("Walk right", "velocity " + Scenes.Body().velocity + ", facing " + Scenes.player.transform.eulerAngles.y);
         Input.SetAxis("Horizontal", 0f);
 
         Jump("Jump");
         Scenes.Touch("PowerUp");
-        Show("Power-up taken", "power-up shown " + Shown("PowerUp"));
+        Show("Power-up taken", "power-up shown " + Scenes.Shown("PowerUp"));
         Jump("Power jump");
         Jump("Jump after it");
 
         Scenes.Touch("EndingPortal");
-        Show("End portal with too few", "collect-all bubble shown " + Shown("CollectAllBubble") + ", continue bubble shown " + Shown("ContinueBubble"));
+        Show("End portal with too few", "collect-all bubble shown " + Scenes.Shown("CollectAllBubble") + ", continue bubble shown " + Scenes.Shown("ContinueBubble"));
         Scenes.Run(4.02f);
-        Show("4 s on", "collect-all bubble shown " + Shown("CollectAllBubble") + ", continue bubble shown " + Shown("ContinueBubble"));
+        Show("4 s on", "collect-all bubble shown " + Scenes.Shown("CollectAllBubble") + ", continue bubble shown " + Scenes.Shown("ContinueBubble"));
 
         Scenes.Touch("Spikes");
         Show("Death", "scene " + SceneManager.sceneAskedFor);
@@ -81,7 +80,7 @@ public static class Program
             Scenes.Touch("Requirement" + i);
         }
         Scenes.Run(0.02f);
-        Show("Requirements collected", Text("RequirementsText") + ", requirement 1 shown " + Shown("Requirement1"));
+        Show("Requirements collected", Scenes.Text("RequirementsText") + ", requirement 1 shown " + Scenes.Shown("Requirement1"));
         Scenes.Touch("EndingPortal");
         Show("End portal", "scene " + SceneManager.sceneAskedFor);
 
@@ -96,7 +95,7 @@ public static class Program
         string badges = "", open = "";
         for (int i = 1; i <= 4; i++)
         {
-            badges += Shown("Level" + i + "Defeated") ? " " + i : "";
+            badges += Scenes.Shown("Level" + i + "Defeated") ? " " + i : "";
             open += Scenes.objects["Level" + i + "Button"].GetComponent<Button>().interactable ? " " + i : "";
         }
         Show("Main menu", "levels beaten:" + badges + "; level buttons open:" + open);
@@ -110,23 +109,8 @@ public static class Program
     {
         Input.PressButton("Jump");
         Scenes.Run(0.02f);
-        Show(step, "velocity " + Body().velocity + ", sound played " + Scenes.player.GetComponent<AudioSource>().isPlaying);
-        Body().velocity = new Vector2(0f, 0f);
-    }
-
-    static Rigidbody2D Body(string name = "Escapee")
-    {
-        return Scenes.objects[name].GetComponent<Rigidbody2D>();
-    }
-
-    static string Text(string name)
-    {
-        return Scenes.objects[name].GetComponent<TextMeshProUGUI>().text;
-    }
-
-    static bool Shown(string name)
-    {
-        return Scenes.objects[name].activeSelf;
+        Show(step, "velocity " + Scenes.Body().velocity + ", sound played " + Scenes.player.GetComponent<AudioSource>().isPlaying);
+        Scenes.Body().velocity = new Vector2(0f, 0f);
     }
 
     static void Show(string step, string result)

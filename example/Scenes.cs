@@ -41,6 +41,22 @@ public static class Scenes
         BuildAskedFor();
     }
 
+    //What the host and the tests read of a scene's objects.
+    public static Rigidbody2D Body(string name = "Escapee")
+    {
+        return objects[name].GetComponent<Rigidbody2D>();
+    }
+
+    public static string Text(string name)
+    {
+        return objects[name].GetComponent<TextMeshProUGUI>().text;
+    }
+
+    public static bool Shown(string name)
+    {
+        return objects[name].activeSelf;
+    }
+
     //Builds the scene that the scripts asked for, once its last one has ended.
     static void BuildAskedFor()
     {

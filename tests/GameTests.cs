@@ -11,6 +11,9 @@ using Xunit;
 //Drives the scripts as the game does, through the scenes that example/ builds.
 public class GameTests
 {
+    // The four level scenes
+    public static TheoryData<int> Levels = new TheoryData<int> { 2, 3, 4, 5 };
+
     public GameTests()
     {
         Input.SetAxis("Horizontal", 0f);
@@ -64,12 +67,12 @@ public class GameTests
     public void LevelPanelBadgesShowOnlyTheLevelsBeaten()
     {
         Open(0);
-        Assert.False(Shown("Level1Defeated") || Shown("Level2Defeated") || Shown("Level3Defeated") || Shown("Level4Defeated"));
+        Assert.False(Scenes.Shown("Level1Defeated") || Scenes.Shown("Level2Defeated") || Scenes.Shown("Level3Defeated") || Scenes.Shown("Level4Defeated"));
 
         Escapee1.displayLevel1Defeat = true;
         Scenes.Run(0.02f);
-        Assert.True(Shown("Level2Defeated"));
-        Assert.False(Shown("Level1Defeated") || Shown("Level3Defeated") || Shown("Level4Defeated"));
+        Assert.True(Scenes.Shown("Level2Defeated"));
+        Assert.False(Scenes.Shown("Level1Defeated") || Scenes.Shown("Level3Defeated") || Scenes.Shown("Level4Defeated"));
     }
 
     [Fact]
@@ -98,69 +101,60 @@ public class GameTests
     public void StoryIsTypedLetterByLetter(int scene, int length, string ending)
     {
         Open(scene);
-        int typed = Text("Story").Length;
+        int typed = Scenes.Text("Story").Length;
         Scenes.Run(0.02f);
-        Assert.Equal(typed + 1, Text("Story").Length);
+        Assert.Equal(typed + 1, Scenes.Text("Story").Length);
         Scenes.Run(15f);
-        Assert.Equal(length, Text("Story").Length);
-        Assert.EndsWith(ending, Text("Story"));
+        Assert.Equal(length, Scenes.Text("Story").Length);
+        Assert.EndsWith(ending, Scenes.Text("Story"));
     }
 
     [Theory]
-    [InlineData(2)]
-    [InlineData(3)]
-    [InlineData(4)]
-    [InlineData(5)]
+    [MemberData(nameof(Levels))]
     public void StartResetsTheLevelAndDropsThePlayer(int scene)
     {
         Open(scene);
         Scenes.Touch("Requirement1");
         Scenes.Run(0.02f);
-        Assert.Equal("Requirements: 1/4", Text("RequirementsText"));
-        Assert.Equal(0f, Body().gravityScale);
+        Assert.Equal("Requirements: 1/4", Scenes.Text("RequirementsText"));
+        Assert.Equal(0f, Scenes.Body().gravityScale);
 
         Scenes.Press("StartButton", "startGame");
-        Assert.Equal("Requirements: 0/4", Text("RequirementsText"));
-        Assert.Equal(5f, Body().gravityScale);
-        Assert.False(Shown("FirstLevelObject"));
+        Assert.Equal("Requirements: 0/4", Scenes.Text("RequirementsText"));
+        Assert.Equal(5f, Scenes.Body().gravityScale);
+        Assert.False(Scenes.Shown("FirstLevelObject"));
         Scenes.Run(0.02f);
-        Assert.Equal("Requirements: 0/4", Text("RequirementsText"));
+        Assert.Equal("Requirements: 0/4", Scenes.Text("RequirementsText"));
     }
 
     [Theory]
-    [InlineData(2)]
-    [InlineData(3)]
-    [InlineData(4)]
-    [InlineData(5)]
+    [MemberData(nameof(Levels))]
     public void FloorTouchShowsTheRunBubbleThenFreesThePlayer(int scene)
     {
         Open(scene);
         Scenes.Press("StartButton", "startGame");
         Scenes.Touch("FloorLandTouched");
         Scenes.Run(0.2f);
-        Assert.False(Shown("RunEscapeBubble") || Shown("ScoringObject"));
+        Assert.False(Scenes.Shown("RunEscapeBubble") || Scenes.Shown("ScoringObject"));
         Scenes.Run(0.14f);
-        Assert.True(Shown("RunEscapeBubble") && Shown("ScoringObject"));
+        Assert.True(Scenes.Shown("RunEscapeBubble") && Scenes.Shown("ScoringObject"));
 
         Scenes.Run(3.5f);
         Walk(-1f);
-        Assert.Equal(0f, Body().velocity.x);
-        Assert.True(Shown("StartingPortal") && Shown("FloorLandTouched") && !Shown("EndingPortal"));
+        Assert.Equal(0f, Scenes.Body().velocity.x);
+        Assert.True(Scenes.Shown("StartingPortal") && Scenes.Shown("FloorLandTouched") && !Scenes.Shown("EndingPortal"));
 
         Scenes.Run(0.3f);
-        Assert.False(Shown("RunEscapeBubble") || Shown("StartingPortal") || Shown("FloorLandTouched"));
-        Assert.True(Shown("EndingPortal"));
+        Assert.False(Scenes.Shown("RunEscapeBubble") || Scenes.Shown("StartingPortal") || Scenes.Shown("FloorLandTouched"));
+        Assert.True(Scenes.Shown("EndingPortal"));
         Walk(-1f);
-        Assert.Equal(-1.5f, Body().velocity.x);
+        Assert.Equal(-1.5f, Scenes.Body().velocity.x);
         Jump();
-        Assert.Equal(25f, Body().velocity.y);
+        Assert.Equal(25f, Scenes.Body().velocity.y);
     }
 
     [Theory]
-    [InlineData(2)]
-    [InlineData(3)]
-    [InlineData(4)]
-    [InlineData(5)]
+    [MemberData(nameof(Levels))]
     public void PlayerFacesItsWayAndJumpsOnlyFromStill(int scene)
     {
         Open(scene);
@@ -178,42 +172,39 @@ public class GameTests
         Assert.Equal((facing + 180f) % 360f, Scenes.player.transform.eulerAngles.y);
         Walk(1f);
         Assert.Equal(facing, Scenes.player.transform.eulerAngles.y);
-        Body().velocity = new Vector2(0f, 0f);
+        Scenes.Body().velocity = new Vector2(0f, 0f);
 
         Jump();
-        Assert.Equal(25f, Body().velocity.y);
+        Assert.Equal(25f, Scenes.Body().velocity.y);
         Assert.True(Scenes.player.GetComponent<AudioSource>().isPlaying);
         Jump();
-        Assert.Equal(25f, Body().velocity.y);
+        Assert.Equal(25f, Scenes.Body().velocity.y);
 
-        Body().velocity = new Vector2(0f, 0f);
+        Scenes.Body().velocity = new Vector2(0f, 0f);
         Scenes.Touch("PowerUp");
-        Assert.False(Shown("PowerUp"));
+        Assert.False(Scenes.Shown("PowerUp"));
         Jump();
-        Assert.Equal(35f, Body().velocity.y);
-        Body().velocity = new Vector2(0f, 0f);
+        Assert.Equal(35f, Scenes.Body().velocity.y);
+        Scenes.Body().velocity = new Vector2(0f, 0f);
         Jump();
-        Assert.Equal(25f, Body().velocity.y);
+        Assert.Equal(25f, Scenes.Body().velocity.y);
     }
 
     [Theory]
-    [InlineData(2)]
-    [InlineData(3)]
-    [InlineData(4)]
-    [InlineData(5)]
+    [MemberData(nameof(Levels))]
     public void EachRequirementIsCountedHiddenAndShown(int scene)
     {
         Open(scene);
         Scenes.Press("StartButton", "startGame");
         Scenes.Touch("Requirement2");
-        Assert.False(Shown("Requirement2"));
-        Assert.True(Shown("Requirement1"));
+        Assert.False(Scenes.Shown("Requirement2"));
+        Assert.True(Scenes.Shown("Requirement1"));
         Scenes.Run(0.02f);
-        Assert.Equal("Requirements: 1/4", Text("RequirementsText"));
+        Assert.Equal("Requirements: 1/4", Scenes.Text("RequirementsText"));
         Scenes.Touch("Requirement1");
         Scenes.Touch("Requirement3");
         Scenes.Run(0.02f);
-        Assert.Equal("Requirements: 3/4", Text("RequirementsText"));
+        Assert.Equal("Requirements: 3/4", Scenes.Text("RequirementsText"));
     }
 
     [Theory]
@@ -228,11 +219,11 @@ public class GameTests
         Scenes.Touch("Requirement1");
         Scenes.Touch("EndingPortal");
         Assert.Equal(scene, SceneManager.sceneAskedFor);
-        Assert.True(Shown("CollectAllBubble") && Shown("ContinueBubble"));
+        Assert.True(Scenes.Shown("CollectAllBubble") && Scenes.Shown("ContinueBubble"));
         Scenes.Run(3.9f);
-        Assert.True(Shown("CollectAllBubble") && Shown("ContinueBubble"));
+        Assert.True(Scenes.Shown("CollectAllBubble") && Scenes.Shown("ContinueBubble"));
         Scenes.Run(0.2f);
-        Assert.False(Shown("CollectAllBubble") || Shown("ContinueBubble"));
+        Assert.False(Scenes.Shown("CollectAllBubble") || Scenes.Shown("ContinueBubble"));
 
         Scenes.Touch("Requirement2");
         Scenes.Touch("Requirement3");
@@ -242,7 +233,7 @@ public class GameTests
         Assert.Equal(chosen, LevelsScript.levelChosen);
 
         Open(0);
-        Assert.True(Shown("Level" + (scene - 1) + "Defeated"));
+        Assert.True(Scenes.Shown("Level" + (scene - 1) + "Defeated"));
         if (scene < 5)
         {
             Assert.True(Scenes.objects["Level" + scene + "Button"].GetComponent<Button>().interactable);
@@ -250,10 +241,7 @@ public class GameTests
     }
 
     [Theory]
-    [InlineData(2)]
-    [InlineData(3)]
-    [InlineData(4)]
-    [InlineData(5)]
+    [MemberData(nameof(Levels))]
     public void DeathLoadsTheDiedScreenAndStopsMovement(int scene)
     {
         Ready(scene);
@@ -263,8 +251,8 @@ public class GameTests
         Open(scene);
         Walk(-1f);
         Jump();
-        Assert.Equal(0f, Body().velocity.x);
-        Assert.Equal(0f, Body().velocity.y);
+        Assert.Equal(0f, Scenes.Body().velocity.x);
+        Assert.Equal(0f, Scenes.Body().velocity.y);
     }
 
     [Fact]
@@ -303,11 +291,11 @@ public class GameTests
         Assert.Equal("Requirements: 0/4", hud.text);
 
         Open(scene);
-        Assert.Equal("Requirements: 0/4", Text("RequirementsText"));
+        Assert.Equal("Requirements: 0/4", Scenes.Text("RequirementsText"));
         Walk(-1f);
         Jump();
-        Assert.Equal(0f, Body().velocity.x);
-        Assert.Equal(0f, Body().velocity.y);
+        Assert.Equal(0f, Scenes.Body().velocity.x);
+        Assert.Equal(0f, Scenes.Body().velocity.y);
         Assert.False(Scenes.player.GetComponent<AudioSource>().isPlaying);
     }
 
@@ -315,18 +303,18 @@ public class GameTests
     public void GuardsWalkAndTurnAtTheirWalls()
     {
         Open(2);
-        Assert.Equal(5f, Body("Enemy1").velocity.x);
-        Assert.Equal(-5f, Body("Enemy2").velocity.x);
+        Assert.Equal(5f, Scenes.Body("Enemy1").velocity.x);
+        Assert.Equal(-5f, Scenes.Body("Enemy2").velocity.x);
 
         Scenes.Touch("RightWall", Scenes.objects["Enemy1"]);
         Scenes.Touch("LeftWall", Scenes.objects["Enemy2"]);
         Scenes.Run(0.02f);
-        Assert.Equal(-5f, Body("Enemy1").velocity.x);
-        Assert.Equal(5f, Body("Enemy2").velocity.x);
+        Assert.Equal(-5f, Scenes.Body("Enemy1").velocity.x);
+        Assert.Equal(5f, Scenes.Body("Enemy2").velocity.x);
 
         Scenes.Touch("LeftWall", Scenes.objects["Enemy1"]);
         Scenes.Run(0.02f);
-        Assert.Equal(5f, Body("Enemy1").velocity.x);
+        Assert.Equal(5f, Scenes.Body("Enemy1").velocity.x);
     }
 
     [Fact]
@@ -373,21 +361,6 @@ public class GameTests
     {
         Input.PressButton("Jump");
         Scenes.Run(0.02f);
-    }
-
-    static Rigidbody2D Body(string name = "Escapee")
-    {
-        return Scenes.objects[name].GetComponent<Rigidbody2D>();
-    }
-
-    static string Text(string name)
-    {
-        return Scenes.objects[name].GetComponent<TextMeshProUGUI>().text;
-    }
-
-    static bool Shown(string name)
-    {
-        return Scenes.objects[name].activeSelf;
     }
 
     //Which of the level 2, 3 and 4 buttons can be pressed.
