@@ -14,10 +14,13 @@ public class GameTests
     // The four level scenes
     public static TheoryData<int> Levels = new TheoryData<int> { 2, 3, 4, 5 };
 
+    // The level chosen as the game starts, before any test plays
+    static readonly int launchLevel = LevelsScript.levelChosen;
+
     public GameTests()
     {
         Input.SetAxis("Horizontal", 0f);
-        LevelsScript.levelChosen = 0;
+        LevelsScript.levelChosen = launchLevel;
         Escapee.unlock = Escapee1.unlock = Escapee2.unlock = false;
         Escapee.displayLevel1Defeat = Escapee1.displayLevel1Defeat = Escapee2.displayLevel1Defeat = Escapee3.displayLevel1Defeat = false;
         Escapee.jumpAvailable = Escapee1.jumpAvailable = Escapee2.jumpAvailable = Escapee3.jumpAvailable = false;
@@ -26,6 +29,11 @@ public class GameTests
     [Fact]
     public void MainMenuContinueLoadsTheLevelLastChosen()
     {
+        // Nothing chosen yet: level 1
+        Open(0);
+        Scenes.Press("MainMenu", "startGame");
+        Assert.Equal(2, SceneManager.sceneAskedFor);
+
         Open(0);
         Scenes.Press("LevelPanel", "playLevel3");
         Open(0);
@@ -188,6 +196,13 @@ public class GameTests
         Scenes.Body().velocity = new Vector2(0f, 0f);
         Jump();
         Assert.Equal(25f, Scenes.Body().velocity.y);
+
+        // Died facing left, the next life starts facing right
+        Walk(-1f);
+        Scenes.Touch("Spikes");
+        Ready(scene);
+        Walk(-1f);
+        Assert.Equal(180f, Scenes.player.transform.eulerAngles.y);
     }
 
     [Theory]

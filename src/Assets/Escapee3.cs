@@ -11,7 +11,7 @@ public class Escapee3 : MonoBehaviour
     public static float moveHorizontalAdder;
     public static float moveVerticalAdder;
 
-    static bool faceRight = true;
+    bool faceRight = true;
     public static int LevelOneRequirementCounter = 0;
     static bool powerJump;
     public static bool displayLevel1Defeat = false;

@@ -15,7 +15,7 @@ public class Escapee1 : MonoBehaviour
     public static float moveHorizontal;
     public static float moveHorizontalAdder;
     public static float moveVerticalAdder;
-    private static bool faceRight = true;
+    private bool faceRight = true;
     private static bool powerJump;
 
     //Portal stats

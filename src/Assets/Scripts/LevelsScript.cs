@@ -13,7 +13,7 @@ public class LevelsScript : MonoBehaviour
     public static GameObject Level4Defeated;
 
     //Level chosen
-    public static int levelChosen;
+    public static int levelChosen = 2;
     
     void Start()
     {
