@@ -22,7 +22,7 @@ public class GameTests
         Input.SetAxis("Horizontal", 0f);
         LevelsScript.levelChosen = launchLevel;
         Escapee.unlock = Escapee1.unlock = Escapee2.unlock = false;
-        Escapee.displayLevel1Defeat = Escapee1.displayLevel1Defeat = Escapee2.displayLevel1Defeat = Escapee3.displayLevel1Defeat = false;
+        Escapee.displayLevel1Defeat = Escapee1.displayLevel2Defeat = Escapee2.displayLevel3Defeat = Escapee3.displayLevel4Defeat = false;
         Escapee.jumpAvailable = Escapee1.jumpAvailable = Escapee2.jumpAvailable = Escapee3.jumpAvailable = false;
     }
 
@@ -77,7 +77,7 @@ public class GameTests
         Open(0);
         Assert.False(Scenes.Shown("Level1Defeated") || Scenes.Shown("Level2Defeated") || Scenes.Shown("Level3Defeated") || Scenes.Shown("Level4Defeated"));
 
-        Escapee1.displayLevel1Defeat = true;
+        Escapee1.displayLevel2Defeat = true;
         Scenes.Run(0.02f);
         Assert.True(Scenes.Shown("Level2Defeated"));
         Assert.False(Scenes.Shown("Level1Defeated") || Scenes.Shown("Level3Defeated") || Scenes.Shown("Level4Defeated"));

@@ -12,10 +12,10 @@ public class Escapee2 : MonoBehaviour
     public static float moveVerticalAdder;
 
     bool faceRight = true;
-    public static int LevelOneRequirementCounter = 0;
+    public static int LevelThreeRequirementCounter = 0;
     static bool powerJump;
     public static bool unlock = false;
-    public static bool displayLevel1Defeat = false;
+    public static bool displayLevel3Defeat = false;
     public static bool jumpAvailable = false;
 
     public static GameObject StartingPortal;
@@ -134,22 +134,22 @@ public class Escapee2 : MonoBehaviour
 
         if (theObject.CompareTag("Requirement"))
         {
-            LevelOneRequirementCounter += 1;
-            Requirements2.requirementsCounter = LevelOneRequirementCounter;
-            Debug.Log("Requirements count: " + LevelOneRequirementCounter);
+            LevelThreeRequirementCounter += 1;
+            Requirements2.requirementsCounter = LevelThreeRequirementCounter;
+            Debug.Log("Requirements count: " + LevelThreeRequirementCounter);
             theObject.SetActive(false);
         }
 
         if(theObject.CompareTag("EndPortal"))
         {
-            if (LevelOneRequirementCounter == 4)
+            if (LevelThreeRequirementCounter == 4)
             {
                 SceneManager.LoadScene(5);
                 LevelsScript.levelChosen = 5;
                 moveHorizontalAdder = 0;
                 moveVerticalAdder = 0;
                 unlock = true;
-                displayLevel1Defeat = true;
+                displayLevel3Defeat = true;
             }
             else
             {

@@ -12,9 +12,9 @@ public class Escapee3 : MonoBehaviour
     public static float moveVerticalAdder;
 
     bool faceRight = true;
-    public static int LevelOneRequirementCounter = 0;
+    public static int LevelFourRequirementCounter = 0;
     static bool powerJump;
-    public static bool displayLevel1Defeat = false;
+    public static bool displayLevel4Defeat = false;
     public static bool jumpAvailable = false;
 
     public static GameObject StartingPortal;
@@ -133,22 +133,22 @@ public class Escapee3 : MonoBehaviour
 
         if (theObject.CompareTag("Requirement"))
         {
-            LevelOneRequirementCounter += 1;
-            Requirements3.requirementsCounter = LevelOneRequirementCounter;
-            Debug.Log("Requirements count: " + LevelOneRequirementCounter);
+            LevelFourRequirementCounter += 1;
+            Requirements3.requirementsCounter = LevelFourRequirementCounter;
+            Debug.Log("Requirements count: " + LevelFourRequirementCounter);
             theObject.SetActive(false);
         }
 
         if(theObject.CompareTag("EndPortal"))
         {
-            if (LevelOneRequirementCounter == 4)
+            if (LevelFourRequirementCounter == 4)
             {
                 Debug.Log("Game Finished!");
                 SceneManager.LoadScene(0);
                 LevelsScript.levelChosen = 5;
                 moveHorizontalAdder = 0;
                 moveVerticalAdder = 0;
-                displayLevel1Defeat = true;
+                displayLevel4Defeat = true;
             }
             else
             {

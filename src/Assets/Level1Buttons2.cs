@@ -9,7 +9,7 @@ public class Level1Buttons2 : MonoBehaviour
     public void restartLevel1()
     {
         SceneManager.LoadScene(4);
-        Escapee2.LevelOneRequirementCounter = 0;
+        Escapee2.LevelThreeRequirementCounter = 0;
         Requirements2.requirementsCounter = 0;
         Escapee2.moveHorizontalAdder = 0;
         Escapee2.moveVerticalAdder = 0;
@@ -21,7 +21,7 @@ public class Level1Buttons2 : MonoBehaviour
     public void mainMenuLevel1()
     {
         SceneManager.LoadScene(0);
-        Escapee2.LevelOneRequirementCounter = 0;
+        Escapee2.LevelThreeRequirementCounter = 0;
         Requirements2.requirementsCounter = 0;
         Escapee2.moveHorizontalAdder = 0;
         Escapee2.moveVerticalAdder = 0;

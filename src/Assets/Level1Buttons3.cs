@@ -9,7 +9,7 @@ public class Level1Buttons3 : MonoBehaviour
     public void restartLevel1()
     {
         SceneManager.LoadScene(5);
-        Escapee3.LevelOneRequirementCounter = 0;
+        Escapee3.LevelFourRequirementCounter = 0;
         Requirements3.requirementsCounter = 0;
         Escapee3.moveHorizontalAdder = 0;
         Escapee3.moveVerticalAdder = 0;
@@ -21,7 +21,7 @@ public class Level1Buttons3 : MonoBehaviour
     public void mainMenuLevel1()
     {
         SceneManager.LoadScene(0);
-        Escapee3.LevelOneRequirementCounter = 0;
+        Escapee3.LevelFourRequirementCounter = 0;
         Requirements3.requirementsCounter = 0;
         Escapee3.moveHorizontalAdder = 0;
         Escapee3.moveVerticalAdder = 0;

@@ -10,7 +10,7 @@ public class Level1StartButton2 : MonoBehaviour
         FirstLevelObject = GameObject.Find("FirstLevelObject");
         Escapee2.moveHorizontalAdder = 0;
         Escapee2.moveVerticalAdder = 0;
-        Escapee2.LevelOneRequirementCounter = 0;
+        Escapee2.LevelThreeRequirementCounter = 0;
         Requirements2.requirementsCounter = 0;
         Requirements2.requirementsText.text = "Requirements: " + Requirements2.requirementsCounter.ToString() + "/4";
         Escapee2.escapeeBody.gravityScale = 5;

@@ -10,7 +10,7 @@ public class Level1StartButton3 : MonoBehaviour
         FirstLevelObject = GameObject.Find("FirstLevelObject");
         Escapee3.moveHorizontalAdder = 0;
         Escapee3.moveVerticalAdder = 0;
-        Escapee3.LevelOneRequirementCounter = 0;
+        Escapee3.LevelFourRequirementCounter = 0;
         Requirements3.requirementsCounter = 0;
         Requirements3.requirementsText.text = "Requirements: " + Requirements3.requirementsCounter.ToString() + "/4";
         Escapee3.escapeeBody.gravityScale = 5;

@@ -26,7 +26,7 @@ public class Escapee1 : MonoBehaviour
     public static GameObject CeilingCollider;
 
     //Nessacery objects stats
-    public static int LevelOneRequirementCounter = 0; //Total of Requirements are 4
+    public static int LevelTwoRequirementCounter = 0; //Total of Requirements are 4
 
     //THoughts and warning bubbles stats
     public static GameObject CollectAllBubble;
@@ -41,7 +41,7 @@ public class Escapee1 : MonoBehaviour
     public static bool unlock = false;
 
     //Displaying level defeat on the level menu.
-    public static bool displayLevel1Defeat = false;
+    public static bool displayLevel2Defeat = false;
 
     //if the character lands on the floor, a jump is available.
     public static bool jumpAvailable = false;
@@ -146,22 +146,22 @@ public class Escapee1 : MonoBehaviour
 
         if(theObject.CompareTag("Requirement"))
         {
-            LevelOneRequirementCounter++; //Increasing the count
-            Requirements1.requirementsCounter = LevelOneRequirementCounter;
-            Debug.Log("Requirements count: " + LevelOneRequirementCounter);
+            LevelTwoRequirementCounter++; //Increasing the count
+            Requirements1.requirementsCounter = LevelTwoRequirementCounter;
+            Debug.Log("Requirements count: " + LevelTwoRequirementCounter);
             theObject.SetActive(false);
         }
 
         if (theObject.CompareTag("EndPortal"))
         {
-            if(LevelOneRequirementCounter == 4)
+            if(LevelTwoRequirementCounter == 4)
             {
                 SceneManager.LoadScene(4);
                 LevelsScript.levelChosen = 4;
                 moveHorizontalAdder = 0f;
                 moveVerticalAdder = 0f;
                 unlock = true;
-                displayLevel1Defeat = true;
+                displayLevel2Defeat = true;
             }
             else
             {

@@ -9,7 +9,7 @@ public class Level1Buttons1 : MonoBehaviour
     public void restartLevel1()
     {
         SceneManager.LoadScene(3);
-        Escapee1.LevelOneRequirementCounter = 0;
+        Escapee1.LevelTwoRequirementCounter = 0;
         Requirements1.requirementsCounter = 0;
         Escapee1.moveHorizontalAdder = 0f;
         Escapee1.moveVerticalAdder = 0f;
@@ -20,7 +20,7 @@ public class Level1Buttons1 : MonoBehaviour
     public void mainMenuLevel1()
     {
         SceneManager.LoadScene(0);
-        Escapee1.LevelOneRequirementCounter = 0;
+        Escapee1.LevelTwoRequirementCounter = 0;
         Requirements1.requirementsCounter = 0;
         Escapee1.moveHorizontalAdder = 0f;
         Escapee1.moveVerticalAdder = 0f;

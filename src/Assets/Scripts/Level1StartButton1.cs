@@ -12,7 +12,7 @@ public class Level1StartButton1 : MonoBehaviour
         FirstLevelObject = GameObject.Find("FirstLevelObject");
         Escapee1.moveHorizontalAdder = 0f;
         Escapee1.moveVerticalAdder = 0f;
-        Escapee1.LevelOneRequirementCounter = 0;
+        Escapee1.LevelTwoRequirementCounter = 0;
         Requirements1.requirementsCounter = 0;
         Requirements1.requirementsText.text = "Requirements: " + Requirements1.requirementsCounter.ToString() + "/4";
         Escapee1.escapeeBody.gravityScale = 5f;

@@ -35,15 +35,15 @@ public class LevelsScript : MonoBehaviour
         {
             Level1Defeated.SetActive(true);
         }
-        if(Escapee1.displayLevel1Defeat)
+        if(Escapee1.displayLevel2Defeat)
         {
             Level2Defeated.SetActive(true);
         }
-        if (Escapee2.displayLevel1Defeat)
+        if (Escapee2.displayLevel3Defeat)
         {
             Level3Defeated.SetActive(true);
         }
-        if (Escapee3.displayLevel1Defeat)
+        if (Escapee3.displayLevel4Defeat)
         {
             Level4Defeated.SetActive(true);
         }
